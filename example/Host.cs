@@ -65,6 +65,7 @@ public static class Host
 			ball.tag = "Player";
 			ball.AddComponent<Collider>();
 			ball.AddComponent<Rigidbody>();
+			ball.AddComponent<ballReset>();
 		}
 	}
 

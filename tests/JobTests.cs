@@ -79,7 +79,8 @@ public class JobTests
 	public void A_level_holds_for_its_help_counts_down_tilts_and_completes()
 	{
 		string[] o = Play.Run(Play.Menu + "click playGui; wait 1; click selectionBtn1; wait 2; show; show tableL1; show tableL2; click helpText; wait 2; show;"
-			+ "tilt -0.5 0; wait 0.5; show tableL1; tilt 0 0; click TiltY; show tableL1; enter DPoint; wait 4; show");
+			+ "tilt -0.5 0; wait 0.5; show tableL1; tilt 0 0; click TiltY; show tableL1;"
+			+ "enter ForceXP; wait 1; show ball1; enter pit; show ball1; enter DPoint; wait 4; show");
 		Assert.Contains("texture helpText", o[1]);
 		Assert.DoesNotContain("text 00:", o[1]);
 		Assert.Contains("object tableL1 active true", o[1]);
@@ -87,6 +88,9 @@ public class JobTests
 		Assert.Contains("text 00:57", o[2]);
 		Assert.Matches("object tableL1 active true position 0 0 0 angles 0 0 10\\.", o[2]);
 		Assert.Contains("object tableL1 active true position 0 0 0 angles 0 0 0\n", o[2]);
+		Assert.Contains("object ball1 active true position -1 0 4 angles 0 0 0\nvelocity 2 6 0\n", o[2]);
+		Assert.Contains("object ball1 active true position -1.5 0.5 0 angles 0 0 0\nvelocity 0 0 0\n", o[2]);
+		Assert.DoesNotContain("error", string.Concat(o));
 		Assert.StartsWith("LevelComplete", o[3]);
 		Assert.Contains("text 3000", o[3]);
 	}
