@@ -12,7 +12,7 @@ public class JobTests
 		Assert.DoesNotContain("texture playGui", o[1]);
 		Assert.Contains("texture playGui 846.92 138.24 283 114 playGui", o[2]);
 		Assert.Contains("pref Sound On", o[2]);
-		Assert.Contains("volume 1", o[2]);
+		Assert.Contains("\nvolume 1\n", o[2]);
 		Assert.Contains("ads: MENU_page", string.Concat(o));
 	}
 
@@ -28,10 +28,10 @@ public class JobTests
 		string[] o = Play.Run(Play.Menu + "click settGui; wait 2.5; click soundP; show; click soundP; show; click closeGui; wait 2.5; show");
 		Assert.Contains("texture soundP 829.162 92.16 85 85 soundOffGui", o[1]);
 		Assert.Contains("pref Sound Off", o[1]);
-		Assert.Contains("volume 0", o[1]);
+		Assert.Contains("\nvolume 0\n", o[1]);
 		Assert.Contains("texture soundP 829.162 92.16 85 85 onGUi", o[2]);
 		Assert.Contains("pref Sound On", o[2]);
-		Assert.Contains("volume 1", o[2]);
+		Assert.Contains("\nvolume 1\n", o[2]);
 		Assert.Contains("texture playGui", o[3]);
 		Assert.DoesNotContain("texture closeGui", o[3]);
 	}
