@@ -56,8 +56,6 @@ namespace UnityEngine
 			if (inScene) Engine.Objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
-
 		public bool activeInHierarchy
 		{
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
@@ -325,7 +323,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Engine.Prefs[key] = value; }
 		public static string GetString(string key) { object v; return Engine.Prefs.TryGetValue(key, out v) && v is string ? (string)v : ""; }
 		public static void SetString(string key, string value) { Engine.Prefs[key] = value; }
-		public static void DeleteAll() { Engine.Prefs.Clear(); }
 	}
 
 	public static class Input
@@ -418,6 +415,5 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, int> integers = new Dictionary<string, int>();
 		public void SetInteger(string name, int value) { integers[name] = value; }
-		public int GetInteger(string name) { int v; integers.TryGetValue(name, out v); return v; }
 	}
 }
