@@ -65,21 +65,22 @@ namespace UnityEngine
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (MonoBehaviour b in Live())
-				if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
+				if (!b.started && Running(b))
 				{
 					b.started = true;
 					Call(b, "Start", null);
 				}
 			foreach (MonoBehaviour b in Live())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
+				if (b.started && Running(b)) Call(b, "Update", null);
 			foreach (Timer t in timers.ToList())
 				if (t.frame < frame && Time.time >= t.at && timers.Remove(t) && !t.owner.destroyed) t.run();
 			Texts.Clear();
+			List<MonoBehaviour> drawing = Live();
 			for (int pass = 0; pass < 2; pass++)
 			{
 				repaint = pass == 1;
-				foreach (MonoBehaviour b in Live())
-					if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnGUI", null);
+				foreach (MonoBehaviour b in drawing)
+					if (b.started && Running(b)) Call(b, "OnGUI", null);
 			}
 			while (Destroying.Count > 0)
 			{
@@ -91,6 +92,8 @@ namespace UnityEngine
 		}
 
 		static List<MonoBehaviour> Live() { return Objects.ToList().SelectMany(o => o.Scripts()).ToList(); }
+
+		static bool Running(MonoBehaviour b) { return b.enabled && b.gameObject.activeInHierarchy; }
 
 		static void Load()
 		{
