@@ -159,8 +159,8 @@ public class LevelComplete : MonoBehaviour
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
-				shareGui.color 		= clickColor;
-				currentClickBtn 	= shareGui;
+				faceGui.color 		= clickColor;
+				currentClickBtn 	= faceGui;
 				Debug.Log("Share");
 				
 				RateMeListener.shareNew("http://studio.example/apps/moregames/images/3d-ball-in-line.jpg",

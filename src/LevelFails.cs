@@ -113,8 +113,8 @@ public class LevelFails : MonoBehaviour {
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
-				shareGui.color 		= clickColor;
-				currentClickBtn 	= shareGui;
+				faceGui.color 		= clickColor;
+				currentClickBtn 	= faceGui;
 				Debug.Log("Share");
 				
 				RateMeListener.shareNew("http://studio.example/apps/moregames/images/3d-ball-in-line.jpg",
@@ -223,7 +223,7 @@ public class LevelFails : MonoBehaviour {
 		if(GUI.Button(S3btn.rect,"TOTAL SCORE")){}
 		
 		
-		if(GUI.Button(S4btn.rect,"00:00")){}
+		if(GUI.Button(S4btn.rect,time)){}
 		if(GUI.Button(S5btn.rect,score)){}
 		if(GUI.Button(S6btn.rect,totalScore)){}
 			

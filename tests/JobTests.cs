@@ -115,6 +115,7 @@ public class JobTests
 	{
 		string[] o = Play.Run(Play.Level1 + "wait 62; show; click faceGui; click mgGUi; click plBtnGui; show");
 		Assert.Contains("text 00:00\ntext 0\n", o[1]);
+		Assert.Contains("pref Time 00:00", o[1]);
 		Assert.Contains("pref Score 0", o[1]);
 		Assert.Contains("ads: LEVELFAIL_page", string.Concat(o));
 		Assert.Contains("share: 3D BALL IN LINE", o[1]);

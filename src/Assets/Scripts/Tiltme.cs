@@ -172,23 +172,23 @@ public class Tiltme : MonoBehaviour
 
     void HandleRotation()
     {
-        if (table.transform.rotation.z == 0.1)
+        if (table.transform.rotation.z == 0.1f)
         {
             rotation = new Vector3(table.transform.eulerAngles.x, table.transform.eulerAngles.y, 4);
             GameManager.ballMagnitude = 1.5f;
         }
-        if (table.transform.rotation.z == -0.1)
+        if (table.transform.rotation.z == -0.1f)
         {
             rotation = new Vector3(table.transform.eulerAngles.x, table.transform.eulerAngles.y, 340f);
             PlayerPrefs.SetString("forceApply", "true");
             GameManager.ballMagnitude = 1.5f;
         }
-        if (table.transform.rotation.x == 0.1)
+        if (table.transform.rotation.x == 0.1f)
         {
             rotation = new Vector3(17, table.transform.eulerAngles.y, table.transform.eulerAngles.z);
 
         }
-        if (table.transform.rotation.x == -0.1)
+        if (table.transform.rotation.x == -0.1f)
         {
             rotation = new Vector3(340f, table.transform.eulerAngles.y, table.transform.eulerAngles.z);
         }

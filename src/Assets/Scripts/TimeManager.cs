@@ -68,7 +68,7 @@ public class TimeManager : MonoBehaviour
             {
                 guiTime -= Time.deltaTime / 2f;
                 restSeconds = countDownSeconds - guiTime;
-                if (restSeconds == 60)
+                if (restSeconds >= -60 && restSeconds - Time.deltaTime / 2f < -60)
                 {
                     print("One Minute Left");
                 }
@@ -87,6 +87,7 @@ public class TimeManager : MonoBehaviour
                     countDownSeconds = 0;
                     restSeconds = 0;
                     guiTime = 0;
+                    text = "00:00";
                     timerfalse = true;
                     GameM.SendMessage("LevelFails");
                 }

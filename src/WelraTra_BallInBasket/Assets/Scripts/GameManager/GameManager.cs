@@ -226,7 +226,7 @@ public class GameManager : MonoBehaviour
 		if (x >= 40) {
 			PlayerPrefs.SetInt ("Score", 3000);
 		}
-		if (x <= 40 && x > 20) {
+		if (x < 40 && x > 20) {
 			PlayerPrefs.SetInt ("Score", 2000);
 		}
 		if (x <= 20) {
