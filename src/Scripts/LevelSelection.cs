@@ -1,148 +1,148 @@
-using System;
+using UnityEngine;
 
-public class LevelSelection : UnityEngine.MonoBehaviour
+public class LevelSelection : MonoBehaviour
 {
-    public UnityEngine.GUITexture  titleSLevel;
+    public GUITexture  titleSLevel;
 
 	
-	public UnityEngine.GUITexture  boardGui;
+	public GUITexture  boardGui;
 
 	
-	public UnityEngine.GUITexture  moregameGUi;
+	public GUITexture  moregameGUi;
 
 	
-	public UnityEngine.GUITexture  leftarrow;
+	public GUITexture  leftarrow;
 
 	
-	public UnityEngine.GUITexture  rightarrow;
+	public GUITexture  rightarrow;
 
 	
-	public UnityEngine.GUITexture  bgGui;
+	public GUITexture  bgGui;
 
 	
-	public UnityEngine.GUITexture  homeGui;
+	public GUITexture  homeGui;
 
 	
-	public UnityEngine.GUITexture  l1gui;
+	public GUITexture  l1gui;
 
 	
-	public UnityEngine.GUITexture  l2gui;
+	public GUITexture  l2gui;
 
 	
-	public UnityEngine.GUITexture  l3gui;
+	public GUITexture  l3gui;
 
 	
-	public UnityEngine.GUITexture  l4gui;
+	public GUITexture  l4gui;
 
 	
-	public UnityEngine.GUITexture  l5gui;
+	public GUITexture  l5gui;
 
 	
-	public UnityEngine.GUITexture  l6gui;
+	public GUITexture  l6gui;
 
 	
-	public UnityEngine.GUITexture  l7gui;
+	public GUITexture  l7gui;
 
 	
-	public UnityEngine.GUITexture  l8gui;
+	public GUITexture  l8gui;
 
 	
-	public UnityEngine.GUITexture  l9gui;
+	public GUITexture  l9gui;
 
 	
-	public UnityEngine.GUITexture  l10gui;
+	public GUITexture  l10gui;
 
 	
-	public UnityEngine.GUITexture  l11gui;
+	public GUITexture  l11gui;
 
 	
-	public UnityEngine.GUITexture  l12gui;
+	public GUITexture  l12gui;
 
 	
-	public UnityEngine.GUITexture  l13gui;
+	public GUITexture  l13gui;
 
 	
-	public UnityEngine.GUITexture  l14gui;
+	public GUITexture  l14gui;
 
 	
-	public UnityEngine.GUITexture  l15gui;
+	public GUITexture  l15gui;
 
 	
-	public UnityEngine.GUITexture  l16gui;
+	public GUITexture  l16gui;
 
 	
-	public UnityEngine.GUITexture  l17gui;
+	public GUITexture  l17gui;
 
 	
-	public UnityEngine.GUITexture  l18gui;
+	public GUITexture  l18gui;
 
 	
-	public UnityEngine.GUITexture  l19gui;
+	public GUITexture  l19gui;
 
 	
-	public UnityEngine.GUITexture  l20gui;
+	public GUITexture  l20gui;
 
 	
-	public UnityEngine.GUITexture  lockGui1;
+	public GUITexture  lockGui1;
 
 	
-	public UnityEngine.GUITexture  lockGui2;
+	public GUITexture  lockGui2;
 
-	private UnityEngine.Vector3 tilteSLGuiPos   =    new UnityEngine.Vector3(-1.0f, 0.78f, 5.0f);
-
-	
-	private UnityEngine.Vector3 boardGuiPos     =    new UnityEngine.Vector3(1.0f, 0.18f, 2.0f);
+	private Vector3 tilteSLGuiPos   =    new Vector3(-1.0f, 0.78f, 5.0f);
 
 	
-	private UnityEngine.Vector3 moreGUiPos      =    new UnityEngine.Vector3( 0.545f, -1.0f, 3.0f);
+	private Vector3 boardGuiPos     =    new Vector3(1.0f, 0.18f, 2.0f);
 
 	
-	private UnityEngine.Vector3 homeGuiPos      =    new UnityEngine.Vector3( 0.385f, -1.0f, 3.0f);
+	private Vector3 moreGUiPos      =    new Vector3( 0.545f, -1.0f, 3.0f);
 
 	
-	private UnityEngine.Vector3 leftArrPos      =    new UnityEngine.Vector3( -2.0f, 0.46f, 5.0f);
+	private Vector3 homeGuiPos      =    new Vector3( 0.385f, -1.0f, 3.0f);
 
 	
-	private UnityEngine.Vector3 rightArrPos     =    new UnityEngine.Vector3(  2.0f, 0.46f, 5.0f);
-
-	private UnityEngine.Vector3 oneGuiPos       =   new UnityEngine.Vector3 (0.225f, 0.30f, 5.0f);
-
-	private UnityEngine.Vector3 twoGuiPos       =   new UnityEngine.Vector3 (0.523f, 0.30f, 5.0f);
-
-	private UnityEngine.Vector3 lock1GuiPos     =  new UnityEngine.Vector3 (0.30f, 0.26f, 6.0f);
+	private Vector3 leftArrPos      =    new Vector3( -2.0f, 0.46f, 5.0f);
 
 	
-	private UnityEngine.Vector3 lock2GuiPos      =  new UnityEngine.Vector3 (0.6f, 0.26f, 6.0f);
+	private Vector3 rightArrPos     =    new Vector3(  2.0f, 0.46f, 5.0f);
+
+	private Vector3 oneGuiPos       =   new Vector3 (0.225f, 0.30f, 5.0f);
+
+	private Vector3 twoGuiPos       =   new Vector3 (0.523f, 0.30f, 5.0f);
+
+	private Vector3 lock1GuiPos     =  new Vector3 (0.30f, 0.26f, 6.0f);
+
+	
+	private Vector3 lock2GuiPos      =  new Vector3 (0.6f, 0.26f, 6.0f);
 
 	
 	private bool loadIndex;
 
 	private int currentIndex = 1;
 
-	private UnityEngine.Color defaultColor = new UnityEngine.Color (0.5f, 0.5f, 0.5f, 0.5f);
+	private Color defaultColor = new Color (0.5f, 0.5f, 0.5f, 0.5f);
 
 	
-	private UnityEngine.Color clickColor = new UnityEngine.Color (0.15f, 0.15f, 0.15f, 0.416f);
+	private Color clickColor = new Color (0.15f, 0.15f, 0.15f, 0.416f);
 
 	
-	private UnityEngine.Color levelClickDf  = new UnityEngine.Color (0.5f, 0.5f, 0.5f, 0.0f);
+	private Color levelClickDf  = new Color (0.5f, 0.5f, 0.5f, 0.0f);
 
 	
-	private UnityEngine.Color levelClickCf  = new UnityEngine.Color (0.5f, 0.5f, 0.5f, 0.5f);
+	private Color levelClickCf  = new Color (0.5f, 0.5f, 0.5f, 0.5f);
 	
-	public UnityEngine.GUITexture selectionBtn1;
+	public GUITexture selectionBtn1;
 
-	public UnityEngine.GUITexture selectionBtn2;
+	public GUITexture selectionBtn2;
 
 	private float buildTexPageWidth = 1366.0f;
 	
 	private float buildTexPageHeight = 768.0f;
 
-	private UnityEngine.GUITexture currentClickBtn;
+	private GUITexture currentClickBtn;
 
 	void  Start ()
 	{
-		bgGui.pixelInset  = new UnityEngine.Rect (0.0f, 0.0f, (float )UnityEngine.Screen.width, (float )UnityEngine.Screen.height);
+		bgGui.pixelInset  = new Rect (0.0f, 0.0f, Screen.width, Screen.height);
 		
 		GuiTextureSizer(titleSLevel,564,99);
 		
@@ -208,7 +208,7 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 		homeGui.transform.position  = homeGuiPos;
 
-		bgGui.transform.position    = new UnityEngine.Vector3 (0.0f, 0.0f, 0.0f);
+		bgGui.transform.position    = new Vector3 (0.0f, 0.0f, 0.0f);
 		
 		titleSLevel.transform.position = tilteSLGuiPos;
 		
@@ -260,9 +260,9 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 		l20gui.transform.position      = twoGuiPos;
 
-		selectionBtn1.transform.position = new UnityEngine.Vector3(oneGuiPos.x, oneGuiPos.y, 6.0f);
+		selectionBtn1.transform.position = new Vector3(oneGuiPos.x, oneGuiPos.y, 6.0f);
 
-		selectionBtn2.transform.position = new UnityEngine.Vector3(twoGuiPos.x, twoGuiPos.y, 6.0f);
+		selectionBtn2.transform.position = new Vector3(twoGuiPos.x, twoGuiPos.y, 6.0f);
 
 		lockGui1.transform.position    = lock1GuiPos;
 
@@ -294,19 +294,19 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 	void CheckLock(int l1,int l2)
 	{
-		if (UnityEngine.PlayerPrefs.GetString("LockLevel" + l1) != "true") 
+		if (PlayerPrefs.GetString("LockLevel" + l1) != "true") 
 		{			
 			lockGui1.gameObject.SetActive(true);			
 		} 
-		if(UnityEngine.PlayerPrefs.GetString("LockLevel" + l1) == "true")
+		if(PlayerPrefs.GetString("LockLevel" + l1) == "true")
 		{				
 			lockGui1.gameObject.SetActive(false);					
 		}
-		if(UnityEngine.PlayerPrefs.GetString("LockLevel" + l2) != "true") 
+		if(PlayerPrefs.GetString("LockLevel" + l2) != "true") 
 		{			
 			lockGui2.gameObject.SetActive(true);			
 		} 
-		if(UnityEngine.PlayerPrefs.GetString("LockLevel" + l2) == "true")
+		if(PlayerPrefs.GetString("LockLevel" + l2) == "true")
 		{				
 			lockGui2.gameObject.SetActive(false);					
 		}
@@ -314,13 +314,13 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 	void OneTimeLock()
 	{
-		if(UnityEngine.PlayerPrefs.GetInt("OneTimeLock") <= 0)
+		if(PlayerPrefs.GetInt("OneTimeLock") <= 0)
 		{
 			for(int i=0;i<21;i++)
 			{
-				UnityEngine.PlayerPrefs.SetString("LockLevel" +i,"true");
+				PlayerPrefs.SetString("LockLevel" +i,"true");
 			}
-			UnityEngine.PlayerPrefs.SetInt("OneTimeLock",1);
+			PlayerPrefs.SetInt("OneTimeLock",1);
 		}
 	}
 
@@ -328,8 +328,8 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 	{
 		if (!loadIndex)
 		{
-			UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip, 
-			                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
+			AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip, 
+			                             GameObject.FindWithTag ("MainCamera").transform.position);
 			switch (currentIndex) 
 			{
 			    case 1:
@@ -341,11 +341,11 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 					iTween.FadeTo (l20gui.gameObject, iTween.Hash ("alpha", 0, "time", 0.2, "delay",0.70, "easetype", "easeOutQuint"));
 				
 
-					if (UnityEngine.PlayerPrefs.GetString("LockLevel2") != "true") 
+					if (PlayerPrefs.GetString("LockLevel2") != "true") 
 					{	
 						lockGui2.gameObject.SetActive (true);
 					} 
-					if (UnityEngine.PlayerPrefs.GetString("LockLevel2") == "true")
+					if (PlayerPrefs.GetString("LockLevel2") == "true")
 					{	
 						lockGui2.gameObject.SetActive (false);
 					}
@@ -441,15 +441,15 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 	void  Update ()
 	{
-		if (leftarrow.GetScreenRect ().Contains (UnityEngine.Input.mousePosition)) 
+		if (leftarrow.GetScreenRect ().Contains (Input.mousePosition)) 
 		{
-			if (UnityEngine.Input.GetMouseButtonDown (0)) 
+			if (Input.GetMouseButtonDown (0)) 
 			{
 				leftarrow.color = clickColor;
 				currentClickBtn = leftarrow;
 				currentIndex--;
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip, 
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip, 
+				                             GameObject.FindWithTag ("MainCamera").transform.position);
 				
 				if (currentIndex < 1)
 				{
@@ -463,15 +463,15 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (rightarrow.GetScreenRect ().Contains (UnityEngine.Input.mousePosition)) 
+		if (rightarrow.GetScreenRect ().Contains (Input.mousePosition)) 
 		{
-			if (UnityEngine.Input.GetMouseButtonDown (0)) 
+			if (Input.GetMouseButtonDown (0)) 
 			{
 				rightarrow.color = clickColor;
 				currentClickBtn = rightarrow;
 				currentIndex++;
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip, 
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip, 
+				                             GameObject.FindWithTag ("MainCamera").transform.position);
 
 				if (currentIndex > 10)
 				{
@@ -485,26 +485,26 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 			}
 		}
 
-		if (homeGui.GetScreenRect ().Contains (UnityEngine.Input.mousePosition))
+		if (homeGui.GetScreenRect ().Contains (Input.mousePosition))
 		{
-			if(UnityEngine.Input.GetMouseButtonDown (0))
+			if(Input.GetMouseButtonDown (0))
 			{
 				homeGui.color = clickColor;
 				currentClickBtn = homeGui;
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip, 
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
-				UnityEngine.Application.LoadLevel ("Menu");
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip, 
+				                             GameObject.FindWithTag ("MainCamera").transform.position);
+				Application.LoadLevel ("Menu");
 
 			}	
 		}
-		if (moregameGUi.GetScreenRect ().Contains (UnityEngine.Input.mousePosition)) 
+		if (moregameGUi.GetScreenRect ().Contains (Input.mousePosition)) 
 		{
-			if (UnityEngine.Input.GetMouseButtonDown (0)) 
+			if (Input.GetMouseButtonDown (0)) 
 			{
 				moregameGUi.color = clickColor;
 				currentClickBtn = moregameGUi;
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip, 
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip, 
+				                             GameObject.FindWithTag ("MainCamera").transform.position);
 				gameConfigs.moreGames();
 			}
 		}
@@ -515,7 +515,7 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 
 	void ButtonAction ()
 	{
-		if (UnityEngine.Input.GetMouseButtonUp (0)) 
+		if (Input.GetMouseButtonUp (0)) 
 		{
 			if (currentClickBtn != null) 
 			{
@@ -529,64 +529,64 @@ public class LevelSelection : UnityEngine.MonoBehaviour
 			}			
 		}
 		
-		if (selectionBtn1.GetScreenRect ().Contains (UnityEngine.Input.mousePosition))
+		if (selectionBtn1.GetScreenRect ().Contains (Input.mousePosition))
 		{
-			if(UnityEngine.Input.GetMouseButtonDown (0))
+			if(Input.GetMouseButtonDown (0))
 			{						
 				selectionBtn1.color = levelClickCf;
 				currentClickBtn = selectionBtn1;
 
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip,
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);				
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip,
+				                             GameObject.FindWithTag ("MainCamera").transform.position);				
 				
 				int index         =    currentIndex+(currentIndex-1);
 
-				if(UnityEngine.PlayerPrefs.GetString("LockLevel"+index) == "true" || index == 1)
+				if(PlayerPrefs.GetString("LockLevel"+index) == "true" || index == 1)
 				{
-					 UnityEngine.Debug.Log ("Level is " + index);
-					 UnityEngine.Debug.Log (UnityEngine.PlayerPrefs.GetString("LockLevel"+index));
-					 UnityEngine.PlayerPrefs.SetInt("Level",index);
-					 UnityEngine.Application.LoadLevel ("InGame");
+					 Debug.Log ("Level is " + index);
+					 Debug.Log (PlayerPrefs.GetString("LockLevel"+index));
+					 PlayerPrefs.SetInt("Level",index);
+					 Application.LoadLevel ("InGame");
 				}
 				else{ 
-					 UnityEngine.Debug.Log (UnityEngine.PlayerPrefs.GetString("LockLevel"+index));
-					 UnityEngine.Debug.Log ("locked");
+					 Debug.Log (PlayerPrefs.GetString("LockLevel"+index));
+					 Debug.Log ("locked");
 				}		
 
 			}
 		}
 		
-		if (selectionBtn2.GetScreenRect ().Contains (UnityEngine.Input.mousePosition)) 
+		if (selectionBtn2.GetScreenRect ().Contains (Input.mousePosition)) 
 		{
-			if(UnityEngine.Input.GetMouseButtonDown (0))
+			if(Input.GetMouseButtonDown (0))
 			{                                          
 				selectionBtn2.color = levelClickCf;
 				currentClickBtn = selectionBtn2;
 				
-				UnityEngine.AudioSource.PlayClipAtPoint (UnityEngine.Resources.Load ("BUTTONSEL") as UnityEngine.AudioClip,
-				                                         UnityEngine.GameObject.FindWithTag ("MainCamera").transform.position);
+				AudioSource.PlayClipAtPoint (Resources.Load ("BUTTONSEL") as AudioClip,
+				                             GameObject.FindWithTag ("MainCamera").transform.position);
 
 				int index = 2*currentIndex;
 				
-				if(UnityEngine.PlayerPrefs.GetString("LockLevel"+index) == "true")
+				if(PlayerPrefs.GetString("LockLevel"+index) == "true")
 				{
-					UnityEngine.Debug.Log (UnityEngine.PlayerPrefs.GetString("LockLevel"+index));
-					 UnityEngine.Debug.Log ("Level is " + index);
-					 UnityEngine.PlayerPrefs.SetInt("Level",index);
-					 UnityEngine.Application.LoadLevel ("InGame");
+					Debug.Log (PlayerPrefs.GetString("LockLevel"+index));
+					 Debug.Log ("Level is " + index);
+					 PlayerPrefs.SetInt("Level",index);
+					 Application.LoadLevel ("InGame");
 				}
 				else{
-					 UnityEngine.Debug.Log (UnityEngine.PlayerPrefs.GetString("LockLevel"+index));
-					 UnityEngine.Debug.Log ("locked");
+					 Debug.Log (PlayerPrefs.GetString("LockLevel"+index));
+					 Debug.Log ("locked");
 				}
 			}
 		}
 	}
 		
-	void  GuiTextureSizer (UnityEngine.GUITexture guitextureName, int textureWidth, int textureHeight)
+	void  GuiTextureSizer (GUITexture guitextureName, int textureWidth, int textureHeight)
 	{
-		guitextureName.pixelInset = new UnityEngine.Rect (0.0f, 0.0f, (UnityEngine.Screen.width * (textureWidth / buildTexPageWidth)), 
-		                                                 (UnityEngine.Screen.height * (textureHeight / buildTexPageHeight)));
+		guitextureName.pixelInset = new Rect (0.0f, 0.0f, (Screen.width * (textureWidth / buildTexPageWidth)), 
+		                                     (Screen.height * (textureHeight / buildTexPageHeight)));
 	}	
 
 }
