@@ -70,7 +70,7 @@ public class LevelComplete : MonoBehaviour
 
 		ControlFontSize(guiSkin);
 		UnlockLevel();
-		LeenTweenRect();
+		LeanTweenRect();
 		SetTexture();
 		SetStars();
 		GSConfig.checkAchievments(currlevel);
@@ -264,7 +264,7 @@ public class LevelComplete : MonoBehaviour
 		
 	}
 	
-	void LeenTweenRect()
+	void LeanTweenRect()
 	{
 		sWidth 	= Screen.width;
 		sHeight = Screen.height;

@@ -60,7 +60,7 @@ public class LevelFails : MonoBehaviour {
 		totalScore 		= PlayerPrefs.GetInt("TotalScore").ToString();
 		Screen.sleepTimeout = (-1);
 		ControlFontSize(guiSkin);
-		LeenTweenRect();
+		LeanTweenRect();
 		SetTexture();
 		TweenGui();
 
@@ -190,7 +190,7 @@ public class LevelFails : MonoBehaviour {
 		iTween.ScaleTo(star3Gui.gameObject, iTween.Hash("x", 0, "y", 0, "time", 0.4, "delay", 1.2,"easetype", "easeOutQuint"));
 	}
 	
-	void LeenTweenRect()
+	void LeanTweenRect()
 	{
 		sWidth 	= Screen.width;
 		sHeight = Screen.height;

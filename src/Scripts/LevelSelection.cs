@@ -88,7 +88,7 @@ public class LevelSelection : MonoBehaviour
 	
 	public GUITexture  lockGui2;
 
-	private Vector3 tilteSLGuiPos   =    new Vector3(-1.0f, 0.78f, 5.0f);
+	private Vector3 titleSLGuiPos   =    new Vector3(-1.0f, 0.78f, 5.0f);
 
 	
 	private Vector3 boardGuiPos     =    new Vector3(1.0f, 0.18f, 2.0f);
@@ -210,7 +210,7 @@ public class LevelSelection : MonoBehaviour
 
 		bgGui.transform.position    = new Vector3 (0.0f, 0.0f, 0.0f);
 		
-		titleSLevel.transform.position = tilteSLGuiPos;
+		titleSLevel.transform.position = titleSLGuiPos;
 		
 		boardGui.transform.position = boardGuiPos;
 		
