@@ -61,7 +61,7 @@ public class LevelComplete : MonoBehaviour
 
 	void Start ()
 	{
-		Screen.sleepTimeout = (-1);
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		currlevel 		= PlayerPrefs.GetInt("Level");
 		time 			= PlayerPrefs.GetString("Time");
 		score 			= PlayerPrefs.GetInt("Score").ToString();

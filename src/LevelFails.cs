@@ -58,7 +58,7 @@ public class LevelFails : MonoBehaviour {
 		time 			= PlayerPrefs.GetString("Time");
 		score 			= PlayerPrefs.GetInt("Score").ToString();
 		totalScore 		= PlayerPrefs.GetInt("TotalScore").ToString();
-		Screen.sleepTimeout = (-1);
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		ControlFontSize(guiSkin);
 		LeanTweenRect();
 		SetTexture();
