@@ -279,7 +279,7 @@ public class MenuManager : MonoBehaviour {
 		{
 			soundP.color = clickColor;
 			currentClickBtn = soundP;
-			soundP.GetComponent<GUITexture>().texture = onGUi.GetComponent<GUITexture>().texture;
+			soundP.texture = onGUi.texture;
 			Debug.Log("On");
 			PlayerPrefs.SetString("Sound", "On");
 			AudioListener.volume = 1;
@@ -290,7 +290,7 @@ public class MenuManager : MonoBehaviour {
 			soundP.color = clickColor;
 			currentClickBtn = soundP;
 			AudioListener.volume = 0;
-			soundP.GetComponent<GUITexture>().texture = soundOffGui.GetComponent<GUITexture>().texture;
+			soundP.texture = soundOffGui.texture;
 			PlayerPrefs.SetString("Sound", "Off");
 			Debug.Log("Off"); 
 		}
@@ -334,11 +334,11 @@ public class MenuManager : MonoBehaviour {
 		
 		if(PlayerPrefs.GetString("Sound") != "On")
 		{
-			soundP.GetComponent<GUITexture>().texture = soundOffGui.GetComponent<GUITexture>().texture;
+			soundP.texture = soundOffGui.texture;
 		}
 		else
 		{
-			soundP.GetComponent<GUITexture>().texture = onGUi.GetComponent<GUITexture>().texture;
+			soundP.texture = onGUi.texture;
 		}
 	}
 	
