@@ -96,8 +96,7 @@ public class LevelComplete : MonoBehaviour
 
 	void UnlockLevel ()
 	{
-		int lockInc = (PlayerPrefs.GetInt("Level"))+1;
-		PlayerPrefs.SetString("LockLevel"+lockInc.ToString(),"true");
+		PlayerPrefs.SetString("LockLevel"+(PlayerPrefs.GetInt("Level")+1),"true");
 	}
 	
 	void Update ()
@@ -128,9 +127,7 @@ public class LevelComplete : MonoBehaviour
 				plBtnGui.color 		= clickColor;
 				currentClickBtn 	= plBtnGui;
 				
-				int lvInt 			= PlayerPrefs.GetInt("Level");
-				lvInt++;
-				PlayerPrefs.SetInt("Level",lvInt);
+				PlayerPrefs.SetInt("Level",PlayerPrefs.GetInt("Level")+1);
 				Application.LoadLevel("InGame");
 			}
 		}

@@ -21,9 +21,7 @@ public class onTriggerP : MonoBehaviour {
 	}
 
 	void OffB3(){
-		GameObject go = GameObject.Find("board3Door");
-		Animator anim = go.GetComponent<Animator>();
-		anim.SetInteger("open", 0);
+		GameObject.Find("board3Door").GetComponent<Animator>().SetInteger("open", 0);
 	}
 
 	void ResetForceApplied(){
@@ -111,13 +109,7 @@ public class onTriggerP : MonoBehaviour {
 			
 			case "b3On":
 				GameManager.ballMagnitude = 12.0f;
-				
-				
-				GameObject board3Door= GameObject.Find("board3Door");
-				Animator board3DoorAnim = board3Door.GetComponent<Animator>();
-				
-				
-				board3DoorAnim.SetInteger("open", 1);
+				GameObject.Find("board3Door").GetComponent<Animator>().SetInteger("open", 1);
 				Invoke("OffB3", 1f);
 				col.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 				col.transform.rigidbody.AddForce(-col.rigidbody.mass*700, 0, 0);
